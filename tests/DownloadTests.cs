@@ -21,7 +21,7 @@ public class DownloadTests : IDisposable
     readonly string url;
     readonly string folder = "arcos-test-" + Guid.NewGuid().ToString("N");
     readonly string local;
-    IARCOSClientManagerActiveXControl Script = new ARCOSClientManagerActiveXControl();
+    readonly IARCOSClientManagerActiveXControl Script = new ARCOSClientManagerActiveXControl();
 
     public DownloadTests()
     {
